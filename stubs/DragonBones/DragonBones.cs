@@ -73,7 +73,8 @@ namespace DragonBones
             float before = state._played;
             state._played = System.Math.Min(before + passedTime * timeScale, end);
             state.currentTime = state._played >= end ? data.duration : state._played % data.duration;
-            for (int loop = (int)System.Math.Max(0, before / data.duration); loop * data.duration <= state._played && (data.playTimes == 0 || loop < data.playTimes); loop++)
+            int loops = data.playTimes == 0 ? int.MaxValue : data.playTimes;
+            for (int loop = (int)System.Math.Max(0, before / data.duration); loop < loops && loop * data.duration <= state._played; loop++)
             {
                 foreach (var (time, name) in data._events)
                 {
