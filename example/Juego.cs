@@ -16,9 +16,11 @@ public static class Juego
     /// <summary>The scene's script: PSSubmenu in scene 2, PSPrincipal in scene 1.</summary>
     public static MonoBehaviour Script;
 
-    /// <summary>Starts in the outfit menu, scene 2.</summary>
+    /// <summary>Loads the skeleton data and starts in the outfit menu, scene 2.</summary>
     public static void Iniciar()
     {
+        foreach (var datos in new[] { "Cheer_ske.json", "Minijuego2_ske.json" })
+            UnityFactory.factory.LoadDragonBonesData(Path.Combine(AppContext.BaseDirectory, "data", datos));
         SceneManager.sceneBuilder = Construir;
         SceneManager.LoadScene(2);
     }
@@ -33,8 +35,6 @@ public static class Juego
             Script = new GameObject("Submenu").AddComponent<PSSubmenu>();
             return;
         }
-        foreach (var datos in new[] { "Cheer_ske.json", "Minijuego2_ske.json" })
-            UnityFactory.factory.LoadDragonBonesData(Path.Combine(AppContext.BaseDirectory, "data", datos));
         var principal = new GameObject("Principal").AddComponent<PSPrincipal>();
         principal.DBMain = UnityFactory.factory.BuildArmatureComponent("Chica1");
         principal._DBReto = UnityFactory.factory.BuildArmatureComponent("Reto");
